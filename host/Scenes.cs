@@ -1,0 +1,131 @@
+// The start program's scenes: what each scene holds, read from the scripts (there are no Unity scene files).
+// Art and sound are blank placeholders named as the scripts look them up.
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class GameHost
+{
+	void Build(string name)
+	{
+		output.WriteLine("scene: " + name);
+		switch (name)
+		{
+			case "logo": Logo(); break;
+			case "title": Title(); break;
+			case "modesel": ModeSel(); break;
+			default:
+				output.WriteLine("  (the host can't build " + name + " yet: it loads empty)");
+				return;
+		}
+		Fade();
+	}
+
+	/// <summary>Blank placeholder sprites for every folder the scripts load art from.</summary>
+	static void RegisterResources()
+	{
+	}
+
+	static GameObject Make(string name, float x = 0f, float y = 0f, Transform parent = null, string tag = null)
+	{
+		GameObject go = new GameObject(name);
+		if (tag != null) go.tag = tag;
+		if (parent != null) go.transform.SetParent(parent, false);
+		go.transform.localPosition = new Vector3(x, y, 0f);
+		return go;
+	}
+
+	/// <summary>Adds a component; a script's inspector sprite arrays are filled with blank placeholders named field_index.</summary>
+	static T Add<T>(GameObject go) where T : Component, new()
+	{
+		T c = go.AddComponent<T>();
+		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+			if (f.FieldType == typeof(Sprite[]) && f.GetValue(c) is Sprite[] sprites)
+				for (int i = 0; i < sprites.Length; i++) sprites[i] ??= new Sprite(f.Name + "_" + i);
+		return c;
+	}
+
+	static SpriteRenderer Picture(GameObject go, string sprite)
+	{
+		SpriteRenderer sr = Add<SpriteRenderer>(go);
+		sr.sprite = new Sprite(sprite);
+		return sr;
+	}
+
+	static Text Label(string name, float x, float y, string text = "")
+	{
+		Text t = Add<Text>(Make(name, x, y));
+		t.text = text;
+		return t;
+	}
+
+	/// <summary>A clickable box, 0.6 by 0.3 world units unless told otherwise, with a placeholder picture.</summary>
+	static GameObject Button(string tag, float x, float y, string name = null, float w = 0.6f, float h = 0.3f)
+	{
+		GameObject go = Make(name ?? tag, x, y, null, tag);
+		Picture(go, "button_" + (name ?? tag));
+		Add<BoxCollider2D>(go).size = new Vector2(w, h);
+		return go;
+	}
+
+	/// <summary>The tiled background that a menu's controller script sits on and scrolls.</summary>
+	static T Controller<T>(string picture = "menu_backg") where T : Component, new()
+	{
+		GameObject go = Make("backg");
+		Picture(go, picture);
+		return Add<T>(go);
+	}
+
+	/// <summary>The full-screen overlay that FadeChange darkens and clears.</summary>
+	static void Fade()
+	{
+		GameObject go = Make("Fade");
+		SpriteRenderer sr = Picture(go, "fade");
+		sr.sortingOrder = 1000;
+		sr.size = new Vector2(3.84f, 2.4f);
+		Add<FadeChange>(go);
+	}
+
+	void Logo()
+	{
+		Add<RogoTimer>(Make("Rogo"));
+		Picture(Make("RogoImage"), "rogo");
+	}
+
+	void Title()
+	{
+		Controller<Title_ButtonCtrl>("title_backg");
+		Picture(Make("TitleLogo", 0f, 0.5f), "title_logo");
+		Label("TapScreen", 0f, -0.4f);
+		Label("Copyright", 0f, -1.05f);
+		GameObject privacy = Make("PrivacyLink", 1.5f, -1.05f);
+		Add<Text>(privacy).text = "Privacy Policy";
+		Add<BoxCollider2D>(privacy).size = new Vector2(0.7f, 0.15f);
+		Add<Title_PrivacyLink>(privacy);
+		if (GameObject.Find("SoundManager") == null) SoundManagerObject();
+	}
+
+	/// <summary>The sound manager with its two sources and placeholder clips: 15 BGM tracks and 27 effects.</summary>
+	static void SoundManagerObject()
+	{
+		GameObject go = Make("SoundManager");
+		SoundManager sm = Add<SoundManager>(go);
+		sm.bgmSource = Add<AudioSource>(go);
+		sm.seSource = Add<AudioSource>(go);
+		for (int i = 0; i < sm.bgmtrack.Length; i++) sm.bgmtrack[i] = new AudioClip("bgm_" + i);
+		for (int i = 0; i < sm.setrack.Length; i++) sm.setrack[i] = new AudioClip("se_" + i);
+	}
+
+	void ModeSel()
+	{
+		Controller<ModeSel_ButtonCtrl>();
+		Button("Button_Kachinuki", -0.7f, 0.6f);
+		Button("Button_Practice", 0.7f, 0.6f);
+		Button("Button_Group", -0.7f, 0.1f);
+		Button("Button_Tournament", 0.7f, 0.1f);
+		Button("Button_Option", -0.7f, -0.4f);
+		Button("Button_OK", 0.7f, -0.9f);
+	}
+}
