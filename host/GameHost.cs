@@ -21,6 +21,7 @@ public partial class GameHost
 	public GameHost(TextWriter output, bool touch = false, string prefsPath = null, int? seed = null)
 	{
 		this.output = output;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Input.touchSupported = touch;
 		Application.platform = touch ? RuntimePlatform.Android : RuntimePlatform.LinuxPlayer;
 		Application.output = output;
@@ -145,6 +146,9 @@ public partial class GameHost
 		touched.Clear();
 	}
 
+	/// <summary>The object or one of its parents has a name that starts with the prefix.</summary>
+	static bool Named(Transform t, string prefix) => t != null && (t.gameObject.name.StartsWith(prefix) || Named(t.parent, prefix));
+
 	static Transform FindTarget(string target)
 	{
 		GameObject named = GameObject.Find(target);
@@ -168,14 +172,15 @@ public partial class GameHost
 		output.WriteLine("scene " + Scene + ", frame " + Engine.frameCount);
 		foreach (GameObject go in Engine.objects.ToArray())
 		{
-			if (go.destroyed || !go.activeInHierarchy || !go.name.StartsWith(prefix)) continue;
+			if (go.destroyed || !go.activeInHierarchy || !Named(go.transform, prefix)) continue;
 			Text text = go.GetComponent<Text>();
 			if (text != null && text.enabled && text.text != "") output.WriteLine("  text " + go.name + ": " + text.text.Replace("\n", " / "));
 			SpriteRenderer sr = go.GetComponent<SpriteRenderer>();
 			if (sr != null && sr.enabled && sr.sprite != null && go.GetComponent<FadeChange>() == null)
 				output.WriteLine("  sprite " + go.name + ": " + sr.sprite.name
 					+ (sr.size.x != 1f || sr.size.y != 1f ? " size " + sr.size.x.ToString("0.##", CultureInfo.InvariantCulture) + "x" + sr.size.y.ToString("0.##", CultureInfo.InvariantCulture) : "")
-					+ (sr.flipX ? " flipX" : "") + (sr.flipY ? " flipY" : ""));
+					+ (sr.flipX ? " flipX" : "") + (sr.flipY ? " flipY" : "")
+					+ (sr.color.r != 1f || sr.color.g != 1f || sr.color.b != 1f ? " color " + sr.color : ""));
 			FadeChange fade = go.GetComponent<FadeChange>();
 			if (fade != null && prefix == "") output.WriteLine("  fade: " + sr.color.a.ToString("0.##", CultureInfo.InvariantCulture));
 			SoundManager sm = go.GetComponent<SoundManager>();

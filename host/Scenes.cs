@@ -16,6 +16,27 @@ public partial class GameHost
 			case "logo": Logo(); break;
 			case "title": Title(); break;
 			case "modesel": ModeSel(); break;
+			case "pracsel": PracSel(); break;
+			case "vsres": VSRes(); break;
+			case "plcnsel": PlCnSel(); break;
+			case "comsel": ComSel(); break;
+			case "zankisel": ZankiSel(); break;
+			case "tagsel": TagSel(); break;
+			case "charasel": CharaSel(); break;
+			case "areasel": AreaSel(); break;
+			case "toursel": TourSel(); break;
+			case "readyi":
+			case "readyii":
+			case "readyiii": Ready(name); break;
+			case "option": Option(); break;
+			case "howto": Howto(); break;
+			case "game": Game(); break;
+			case "continue": Continue(); break;
+			case "tournament": Tournament(); break;
+			case "tourres": TourRes(); break;
+			case "staffri":
+			case "staffrii":
+			case "staffriii": StaffRoll(name); break;
 			default:
 				output.WriteLine("  (the host can't build " + name + " yet: it loads empty)");
 				return;
@@ -26,6 +47,8 @@ public partial class GameHost
 	/// <summary>Blank placeholder sprites for every folder the scripts load art from.</summary>
 	static void RegisterResources()
 	{
+		RegisterPrefabs();
+		RegisterGameArt();
 	}
 
 	static GameObject Make(string name, float x = 0f, float y = 0f, Transform parent = null, string tag = null)

@@ -233,9 +233,9 @@ public class PlCnSel_ButtonCtrl : MonoBehaviour {
                     case 3:
                         //トーナメント
                         Game_FinishJudge.gamehuc = 4;
-                        // Tournament also sets gamehucmc to 4. Every gamem other than 2 and 6 goes
-                        // to charasel.
-                        Game_FinishJudge.gamehucmc = 4;
+                        // Four players also fight four at once, except in the one-on-one
+                        // tournament (gamem 5). Every gamem other than 2 and 6 goes to charasel.
+                        if (Game_FinishJudge.gamem != 5) Game_FinishJudge.gamehucmc = 4;
 
                         if (Game_FinishJudge.gamem == 2 || Game_FinishJudge.gamem == 6)
                         {
