@@ -50,8 +50,8 @@ public partial class GameHost
 
 	void Game()
 	{
-		Add<Game_FinishJudge>(Picture(Make("backg"), "game_backg").gameObject);
 		Game_GetButton buttons = Add<Game_GetButton>(Make("GetButton"));
+		Add<Game_FinishJudge>(Picture(Make("backg"), "game_backg").gameObject);
 		buttons.ckLM = pad.Select((n, i) => (LayerMask)(1 << (8 + i))).ToArray();
 		for (int i = 0; i < pad.Length; i++)
 		{

@@ -14,18 +14,7 @@ public class MenuTests
 	/// <summary>From the mode select, clicks each target in turn; a click that leaves its scene waits until the next one has started.</summary>
 	static Play Go(string route, bool touch = false, string prefs = null) => Go(Play.ModeSel(touch, prefs), route);
 
-	static Play Go(Play p, string route)
-	{
-		foreach (string target in route.Split(' ', StringSplitOptions.RemoveEmptyEntries))
-		{
-			string from = p.Scene;
-			p.Do("click " + target);
-			for (int i = 0; i < 46 && p.Scene == from; i++) p.Do("run 1");
-			if (p.Scene != from) p.Do("run 1");
-			OnScreenApart(p.Scene);
-		}
-		return p;
-	}
+	static Play Go(Play p, string route) => p.Route(route, OnScreenApart);
 
 	/// <summary>Every menu's colliders lie on the screen and none overlaps another.</summary>
 	static void OnScreenApart(string scene)

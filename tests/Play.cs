@@ -45,6 +45,20 @@ public class Play
 	/// <summary>From the logo through the title to the mode select.</summary>
 	public static Play ModeSel(bool touch = false, string prefs = null, int? seed = null) => Title(touch, prefs, seed).Do("click", "run 47");
 
+	/// <summary>Clicks each target in turn; a click that leaves its scene waits until the next one has started.</summary>
+	public Play Route(string route, Action<string> arrived = null)
+	{
+		foreach (string target in route.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+		{
+			string from = Scene;
+			Do(target == "-" ? "click" : "click " + target);
+			for (int i = 0; i < 46 && Scene == from; i++) Do("run 1");
+			if (Scene != from) Do("run 1");
+			arrived?.Invoke(Scene);
+		}
+		return this;
+	}
+
 	/// <summary>Clicks a button and waits the 46 frames until the next scene has started.</summary>
 	public Play Pick(string target) => Do("click " + target, "run 47");
 }
