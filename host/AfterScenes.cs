@@ -4,26 +4,18 @@ using UnityEngine.UI;
 
 public partial class GameHost
 {
-	/// <summary>Blank placeholder sprites for an inspector array, named field_index.</summary>
-	static Sprite[] Sprites(string field, int count)
-	{
-		Sprite[] s = new Sprite[count];
-		for (int i = 0; i < count; i++) s[i] = new Sprite(field + "_" + i);
-		return s;
-	}
-
 	void Continue()
 	{
 		Controller<Continue_ButtonCtrl>();
 		Label("Continue", 0f, 0.6f, "コンティニュー？");
 		Label("Count", 0f, 0.2f, "30");
-		Add<Text>(Button("Button_Kachinuki", -0.6f, -0.5f, "Yes")).text = "はい";
-		Add<Text>(Button("Button_Practice", 0.6f, -0.5f, "No")).text = "いいえ";
+		Button("Button_Kachinuki", -0.6f, -0.5f, "Yes").AddComponent<Text>().text = "はい";
+		Button("Button_Practice", 0.6f, -0.5f, "No").AddComponent<Text>().text = "いいえ";
 	}
 
 	void Tournament()
 	{
-		Controller<Tournament_ButtonCtrl>().icChr = Sprites("icChr", 24);
+		Controller<Tournament_ButtonCtrl>().icChr = Blanks("icChr", 24);
 		int icons = Game_FinishJudge.gamem == 5 ? 16 : 24;
 		for (int i = 0; i < icons; i++)
 			Picture(Make("Icon_" + i, -1.4f + i % 8 * 0.4f, 0.7f - i / 8 * 0.25f), "icon").color = new Color(0.5f, 0.5f, 0.5f);
@@ -41,9 +33,9 @@ public partial class GameHost
 	{
 		StaffR_FieldScrl roll = Controller<StaffR_FieldScrl>();
 		roll.gameObject.name = "Field";
-		roll.icChr = Sprites("icChr", 12);
-		roll.myChr = Sprites("myChr", 12);
-		roll.bgChr = Sprites("bgChr", 3);
+		roll.icChr = Blanks("icChr", 12);
+		roll.myChr = Blanks("myChr", 12);
+		roll.bgChr = Blanks("bgChr", 3);
 		Picture(Make("Icon", -1.0f, 0.2f), "icChr_0");
 		Label("StaffRText", 0.5f, 0.2f);
 		if (name == "staffri") return;

@@ -50,20 +50,20 @@ public partial class GameHost
 
 	void Game()
 	{
-		Game_GetButton buttons = Add<Game_GetButton>(Make("GetButton"));
-		Add<Game_FinishJudge>(Picture(Make("backg"), "game_backg").gameObject);
+		Game_GetButton buttons = Make("GetButton").AddComponent<Game_GetButton>();
+		Picture(Make("backg"), "game_backg").gameObject.AddComponent<Game_FinishJudge>();
 		buttons.ckLM = pad.Select((n, i) => (LayerMask)(1 << (8 + i))).ToArray();
 		for (int i = 0; i < pad.Length; i++)
 		{
 			GameObject b = Make(pad[i], padAt[i, 0], padAt[i, 1]);
 			b.layer = 8 + i;
 			Picture(b, "gpad_" + i);
-			Add<BoxCollider2D>(b).size = new Vector2(0.28f, 0.28f);
-			Add<GPadErase>(b);
+			b.AddComponent<BoxCollider2D>().size = new Vector2(0.28f, 0.28f);
+			b.AddComponent<GPadErase>();
 		}
-		Add<Game_PlayerBorn>(Make("PlayerParent"));
-		Add<Game_EffectBorn>(Make("EffectParent"));
-		Add<Game_FieldCtrl>(Make("FieldCtrl"));
+		Make("PlayerParent").AddComponent<Game_PlayerBorn>();
+		Make("EffectParent").AddComponent<Game_EffectBorn>();
+		Make("FieldCtrl").AddComponent<Game_FieldCtrl>();
 		Label("Referee", 0f, 0.3f);
 		Label("Round", 0f, 0.85f);
 		Label("Pause", 0f, 0f, "ポーズ").enabled = false;
@@ -71,9 +71,9 @@ public partial class GameHost
 		{
 			GameObject status = Make("Status_" + n, 0f, 1.08f);
 			Picture(status, "status");
-			foreach (string part in new[] { "Icon0_", "Icon1_", "HP0_", "HP1_" }) Add<SpriteRenderer>(Make(part + n, 0f, 0f, status.transform));
+			foreach (string part in new[] { "Icon0_", "Icon1_", "HP0_", "HP1_" }) Make(part + n, 0f, 0f, status.transform).AddComponent<SpriteRenderer>();
 			Picture(Make("MP1_" + n, 0f, -0.08f, status.transform), "guage_mp");
-			Add<Game_StatusCtrl>(status);
+			status.AddComponent<Game_StatusCtrl>();
 		}
 	}
 }

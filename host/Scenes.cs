@@ -2,7 +2,6 @@
 // Art and sound are blank placeholders named as the scripts look them up.
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -60,26 +59,16 @@ public partial class GameHost
 		return go;
 	}
 
-	/// <summary>Adds a component; a script's inspector sprite arrays are filled with blank placeholders named field_index.</summary>
-	static T Add<T>(GameObject go) where T : Component, new()
-	{
-		T c = go.AddComponent<T>();
-		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
-			if (f.FieldType == typeof(Sprite[]) && f.GetValue(c) is Sprite[] sprites)
-				for (int i = 0; i < sprites.Length; i++) sprites[i] ??= new Sprite(f.Name + "_" + i);
-		return c;
-	}
-
 	static SpriteRenderer Picture(GameObject go, string sprite)
 	{
-		SpriteRenderer sr = Add<SpriteRenderer>(go);
+		SpriteRenderer sr = go.AddComponent<SpriteRenderer>();
 		sr.sprite = new Sprite(sprite);
 		return sr;
 	}
 
 	static Text Label(string name, float x, float y, string text = "")
 	{
-		Text t = Add<Text>(Make(name, x, y));
+		Text t = Make(name, x, y).AddComponent<Text>();
 		t.text = text;
 		return t;
 	}
@@ -89,7 +78,7 @@ public partial class GameHost
 	{
 		GameObject go = Make(name ?? tag, x, y, null, tag);
 		Picture(go, "button_" + (name ?? tag));
-		Add<BoxCollider2D>(go).size = new Vector2(w, h);
+		go.AddComponent<BoxCollider2D>().size = new Vector2(w, h);
 		return go;
 	}
 
@@ -98,7 +87,7 @@ public partial class GameHost
 	{
 		GameObject go = Make("backg");
 		Picture(go, picture);
-		return Add<T>(go);
+		return go.AddComponent<T>();
 	}
 
 	/// <summary>The full-screen overlay that FadeChange darkens and clears.</summary>
@@ -108,12 +97,12 @@ public partial class GameHost
 		SpriteRenderer sr = Picture(go, "fade");
 		sr.sortingOrder = 1000;
 		sr.size = new Vector2(3.84f, 2.4f);
-		Add<FadeChange>(go);
+		go.AddComponent<FadeChange>();
 	}
 
 	void Logo()
 	{
-		Add<RogoTimer>(Make("Rogo"));
+		Make("Rogo").AddComponent<RogoTimer>();
 		Picture(Make("RogoImage"), "rogo");
 	}
 
@@ -124,9 +113,9 @@ public partial class GameHost
 		Label("TapScreen", 0f, -0.4f);
 		Label("Copyright", 0f, -1.05f);
 		GameObject privacy = Make("PrivacyLink", 1.5f, -1.05f);
-		Add<Text>(privacy).text = "Privacy Policy";
-		Add<BoxCollider2D>(privacy).size = new Vector2(0.7f, 0.15f);
-		Add<Title_PrivacyLink>(privacy);
+		privacy.AddComponent<Text>().text = "Privacy Policy";
+		privacy.AddComponent<BoxCollider2D>().size = new Vector2(0.7f, 0.15f);
+		privacy.AddComponent<Title_PrivacyLink>();
 		if (GameObject.Find("SoundManager") == null) SoundManagerObject();
 	}
 
@@ -134,9 +123,9 @@ public partial class GameHost
 	static void SoundManagerObject()
 	{
 		GameObject go = Make("SoundManager");
-		SoundManager sm = Add<SoundManager>(go);
-		sm.bgmSource = Add<AudioSource>(go);
-		sm.seSource = Add<AudioSource>(go);
+		SoundManager sm = go.AddComponent<SoundManager>();
+		sm.bgmSource = go.AddComponent<AudioSource>();
+		sm.seSource = go.AddComponent<AudioSource>();
 		for (int i = 0; i < sm.bgmtrack.Length; i++) sm.bgmtrack[i] = new AudioClip("bgm_" + i);
 		for (int i = 0; i < sm.setrack.Length; i++) sm.setrack[i] = new AudioClip("se_" + i);
 	}
