@@ -38,6 +38,16 @@ public class AfterBoutTests
 	}
 
 	[Fact]
+	public void ADrawReplaysTheSameBout()
+	{
+		Play p = Play.ModeSel(seed: 5).Route(GameTests.OnePlayer(0));
+		int rival = G.fcharalist[1];
+		KnockOut(p, 0, 1);
+		Assert.Equal(("game", 0, rival), (p.Scene, G.stage, G.fcharalist[1]));
+		Assert.Equal(2, p.Out.ToString().Split("scene: game").Length - 1);
+	}
+
+	[Fact]
 	public void ContinueCountRunningOutIsGameOver()
 	{
 		Play p = KnockOut(Play.ModeSel(seed: 5).Route(GameTests.OnePlayer(0)), 0);
