@@ -43,7 +43,7 @@ public partial class GameHost
 		Fade();
 	}
 
-	/// <summary>Blank placeholder sprites for every folder the scripts load art from.</summary>
+	/// <summary>What the scripts load from Resources: the prefabs and the blank art.</summary>
 	static void RegisterResources()
 	{
 		RegisterPrefabs();

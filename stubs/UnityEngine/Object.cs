@@ -53,8 +53,6 @@ namespace UnityEngine
 		public override bool Equals(object other) => other is Object o ? this == o : other is null && IsNull(this);
 
 		public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
-
-		public override string ToString() => name;
 	}
 
 	public class Component : Object
