@@ -12,7 +12,7 @@ namespace UnityEngine
 	internal static class Engine
 	{
 		internal static readonly List<GameObject> objects = new List<GameObject>();
-		static readonly List<GameObject> pendingDestroy = new List<GameObject>();
+		static readonly HashSet<GameObject> pendingDestroy = new HashSet<GameObject>();
 		static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 		static string pendingScene;
 		static bool building;
@@ -38,10 +38,7 @@ namespace UnityEngine
 			foreach (Transform child in go.transform.children.ToArray()) AwakeTree(child.gameObject);
 		}
 
-		internal static void Destroy(GameObject go)
-		{
-			if (!pendingDestroy.Contains(go)) pendingDestroy.Add(go);
-		}
+		internal static void Destroy(GameObject go) => pendingDestroy.Add(go);
 
 		static bool Dying(GameObject go) => go.destroyed || pendingDestroy.Contains(go) || (go.transform.parent is not null && Dying(go.transform.parent.gameObject));
 
@@ -68,8 +65,7 @@ namespace UnityEngine
 			try { sceneBuilder?.Invoke(name); }
 			finally { building = false; }
 			foreach (GameObject go in objects.Skip(first).ToArray())
-				foreach (Component c in go.components.ToArray())
-					if (c is MonoBehaviour mb) Awake(mb);
+				if (go.transform.parent is null) AwakeTree(go);
 		}
 
 		static void Remove(GameObject go)
@@ -106,13 +102,18 @@ namespace UnityEngine
 		/// <summary>Lanes 17 and 18 are separate physics layers that never meet.</summary>
 		static bool LanesApart(int a, int b) => (a == 17 && b == 18) || (a == 18 && b == 17);
 
-		static void Triggers()
+		/// <summary>The enabled boxes of the active objects, in the order the objects were made.</summary>
+		internal static IEnumerable<BoxCollider2D> Boxes()
 		{
-			List<BoxCollider2D> boxes = new List<BoxCollider2D>();
 			foreach (GameObject go in objects)
 				if (!go.destroyed && go.activeInHierarchy)
 					foreach (Component c in go.components)
-						if (c is BoxCollider2D b && b.enabled) boxes.Add(b);
+						if (c is BoxCollider2D b && b.enabled) yield return b;
+		}
+
+		static void Triggers()
+		{
+			List<BoxCollider2D> boxes = Boxes().ToList();
 			Rect2[] rects = boxes.Select(b => b.WorldRect()).ToArray();
 			List<(BoxCollider2D, BoxCollider2D)> now = new List<(BoxCollider2D, BoxCollider2D)>();
 			for (int i = 0; i < boxes.Count; i++)

@@ -16,24 +16,27 @@ namespace UnityEngine
 			set { if (this is Component c && c.owner is not null) c.owner.name = value; else objectName = value; }
 		}
 
+		/// <summary>The GameObject itself, or the one a component sits on.</summary>
+		static GameObject Owner(Object obj) => obj as GameObject ?? (obj as Component)?.gameObject;
+
 		/// <summary>Removes a GameObject, its children and components at the end of the frame.</summary>
 		public static void Destroy(Object obj)
 		{
-			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
+			GameObject go = Owner(obj);
 			if (go is not null) Engine.Destroy(go);
 		}
 
 		/// <summary>Keeps a root GameObject when the next scene loads.</summary>
 		public static void DontDestroyOnLoad(Object obj)
 		{
-			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
+			GameObject go = Owner(obj);
 			if (go is not null) go.transform.Root().gameObject.keepOnLoad = true;
 		}
 
 		/// <summary>A copy of a GameObject with its children and components, in the current scene.</summary>
 		public static Object Instantiate(Object original)
 		{
-			GameObject go = original as GameObject ?? (original as Component)?.gameObject;
+			GameObject go = Owner(original);
 			GameObject copy = go.Clone(null);
 			copy.name = go.name + "(Clone)";
 			Engine.AwakeTree(copy);

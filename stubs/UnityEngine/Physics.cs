@@ -36,12 +36,8 @@ namespace UnityEngine
 		/// <summary>The first enabled box, in the order the objects were made, that holds the point and whose layer is in the mask.</summary>
 		public static Collider2D OverlapPoint(Vector2 point, int layerMask)
 		{
-			foreach (GameObject go in Engine.objects)
-			{
-				if (go.destroyed || !go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0) continue;
-				foreach (Component c in go.components)
-					if (c is BoxCollider2D b && b.enabled && b.WorldRect().Contains(point)) return b;
-			}
+			foreach (BoxCollider2D b in Engine.Boxes())
+				if ((layerMask & (1 << b.gameObject.layer)) != 0 && b.WorldRect().Contains(point)) return b;
 			return null;
 		}
 	}
