@@ -176,12 +176,12 @@ public partial class GameHost
 			Text text = go.GetComponent<Text>();
 			if (text != null && text.enabled && text.text != "") output.WriteLine("  text " + go.name + ": " + text.text.Replace("\n", " / "));
 			SpriteRenderer sr = go.GetComponent<SpriteRenderer>();
-			if (sr != null && sr.enabled && sr.sprite != null && go.GetComponent<FadeChange>() == null)
+			FadeChange fade = go.GetComponent<FadeChange>();
+			if (sr != null && sr.enabled && sr.sprite != null && fade == null)
 				output.WriteLine("  sprite " + go.name + ": " + sr.sprite.name
 					+ (sr.size.x != 1f || sr.size.y != 1f ? " size " + sr.size.x.ToString("0.##", CultureInfo.InvariantCulture) + "x" + sr.size.y.ToString("0.##", CultureInfo.InvariantCulture) : "")
 					+ (sr.flipX ? " flipX" : "") + (sr.flipY ? " flipY" : "")
 					+ (sr.color.r != 1f || sr.color.g != 1f || sr.color.b != 1f ? " color " + sr.color : ""));
-			FadeChange fade = go.GetComponent<FadeChange>();
 			if (fade != null && prefix == "") output.WriteLine("  fade: " + sr.color.a.ToString("0.##", CultureInfo.InvariantCulture));
 			SoundManager sm = go.GetComponent<SoundManager>();
 			foreach (AudioSource a in go.components.OfType<AudioSource>())

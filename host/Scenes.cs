@@ -130,14 +130,5 @@ public partial class GameHost
 		for (int i = 0; i < sm.setrack.Length; i++) sm.setrack[i] = new AudioClip("se_" + i);
 	}
 
-	void ModeSel()
-	{
-		Controller<ModeSel_ButtonCtrl>();
-		Button("Button_Kachinuki", -0.7f, 0.6f);
-		Button("Button_Practice", 0.7f, 0.6f);
-		Button("Button_Group", -0.7f, 0.1f);
-		Button("Button_Tournament", 0.7f, 0.1f);
-		Button("Button_Option", -0.7f, -0.4f);
-		Button("Button_OK", 0.7f, -0.9f);
-	}
+	void ModeSel() => Menu<ModeSel_ButtonCtrl>(5);
 }
