@@ -9,11 +9,17 @@ public class AfterBoutTests
 {
 	public AfterBoutTests() => Array.Clear(G.plchn);
 
-	/// <summary>Knocks out the fighters of the given slots, as the game does on a lethal hit, and waits for the next scene.</summary>
-	static Play KnockOut(Play p, params int[] slots)
+	/// <summary>After the countdown, knocks out the fighters of the given slots, as the game does on a lethal hit.</summary>
+	static void Decide(Play p, params int[] slots)
 	{
 		while (G.gamef == 0) p.Do("run 1");
 		foreach (int s in slots) GameObject.Find("PlayerParent").GetComponent<Game_PlayerBorn>().HPMinDead(s);
+	}
+
+	/// <summary>Decides the bout and waits for the next scene.</summary>
+	static Play KnockOut(Play p, params int[] slots)
+	{
+		Decide(p, slots);
 		for (int i = 0; i < 2000 && p.Scene == "game"; i++) p.Do("run 1");
 		return p.Do("run 1");
 	}
@@ -70,8 +76,7 @@ public class AfterBoutTests
 		G.stage = 10;
 		p.Route("-");
 		Assert.Equal("最終戦", Play.Text("Round"));
-		while (G.gamef == 0) p.Do("run 1");
-		GameObject.Find("PlayerParent").GetComponent<Game_PlayerBorn>().HPMinDead(1);
+		Decide(p, 1);
 		for (int i = 0; i < 1000 && G.gamef != 4; i++) p.Do("run 1");
 		Assert.Equal("勝ち抜き達成！", Play.Text("Referee"));
 		Assert.Equal(cpulevel, Title_ButtonCtrl.cpulevel);

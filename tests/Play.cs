@@ -58,7 +58,4 @@ public class Play
 		}
 		return this;
 	}
-
-	/// <summary>Clicks a button and waits the 46 frames until the next scene has started.</summary>
-	public Play Pick(string target) => Do("click " + target, "run 47");
 }
