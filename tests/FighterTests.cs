@@ -83,6 +83,6 @@ public class FighterTests
 	static int Shots(int kind)
 	{
 		Transform parent = GameObject.Find("EffectParent").transform;
-		return Enumerable.Range(0, parent.childCount).Count(i => parent.GetChild(i).gameObject.GetComponent<Game_EffectCtrl>().efcn == kind && parent.GetChild(i).gameObject.GetComponent<Game_EffectCtrl>().efid == 0);
+		return Enumerable.Range(0, parent.childCount).Select(i => parent.GetChild(i).gameObject.GetComponent<Game_EffectCtrl>()).Count(e => e.efcn == kind && e.efid == 0);
 	}
 }

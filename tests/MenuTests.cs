@@ -12,7 +12,7 @@ public class MenuTests
 	public MenuTests() => Array.Clear(G.plchn);
 
 	/// <summary>From the mode select, clicks each target in turn; a click that leaves its scene waits until the next one has started.</summary>
-	static Play Go(string route, bool touch = false, string prefs = null) => Go(Play.ModeSel(touch, prefs), route);
+	static Play Go(string route, bool touch = false) => Go(Play.ModeSel(touch), route);
 
 	static Play Go(Play p, string route) => p.Route(route, OnScreenApart);
 
@@ -310,8 +310,7 @@ public class MenuTests
 	[Fact]
 	public void OptionCyclesTheLevelsAndOkSavesThemForTheNextRun()
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
-		Play p = Go("Button_Option", prefs: prefs);
+		Play p = Go("Button_Option");
 		Assert.Contains("bgm: silent", p.Show("SoundManager"));
 		Assert.Equal(("ＣＯＭレベル　　　　優しい", "体力本数　　　　　　２本", "音楽音量　　　　　　普通", "効果音音量　　　　　普通"),
 			(Text("CPULevel"), Text("HPLevel"), Text("BGMVolume"), Text("SEVolume")));
@@ -322,9 +321,9 @@ public class MenuTests
 		Assert.Equal(("ＣＯＭレベル　　　　厳しい", "体力本数　　　　　　１本", "音楽音量　　　　　　大きい", "効果音音量　　　　　小さい"),
 			(Text("CPULevel"), Text("HPLevel"), Text("BGMVolume"), Text("SEVolume")));
 		Assert.Equal("modesel", Go(p, "Button_OK").Scene);
-		Assert.Equal(new[] { "BGMVolume=3", "CPULevel=2", "HPLevel=0", "SEVolume=1" }, File.ReadAllLines(prefs).OrderBy(l => l));
+		Assert.Equal(new[] { "BGMVolume=3", "CPULevel=2", "HPLevel=0", "SEVolume=1" }, File.ReadAllLines(p.Prefs).OrderBy(l => l));
 		Title_ButtonCtrl.cpulevel = Title_ButtonCtrl.hplevel = Title_ButtonCtrl.bgmvol = Title_ButtonCtrl.sevol = 9;
-		Play again = Play.Title(prefs: prefs);
+		Play again = Play.Title(prefs: p.Prefs);
 		Assert.Equal((2, 0, 3, 1), (Title_ButtonCtrl.cpulevel, Title_ButtonCtrl.hplevel, Title_ButtonCtrl.bgmvol, Title_ButtonCtrl.sevol));
 		Assert.Contains("se_25@0.375 se_26@0.375", again.Show("SoundManager"));
 		Assert.Contains("bgm: bgm_0 volume 0.75 loop", again.Do("click", "run 47").Show("SoundManager"));

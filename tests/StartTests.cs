@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Xunit;
 
 /// <summary>The logo, the title and the mode select, run through the host's scenes.</summary>
@@ -73,9 +72,7 @@ public class StartTests
 	[Fact]
 	public void TitleReadsTheLevelsSavedInPlayerPrefs()
 	{
-		string prefs = Path.GetTempFileName();
-		File.WriteAllLines(prefs, new[] { "CPULevel=3", "HPLevel=0", "BGMVolume=1", "SEVolume=3" });
-		Play p = Play.Title(prefs: prefs);
+		Play p = Play.Title(prefs: GameTests.Prefs("CPULevel=3", "HPLevel=0", "BGMVolume=1", "SEVolume=3"));
 		Assert.Equal(3, Title_ButtonCtrl.cpulevel);
 		Assert.Equal(0, Title_ButtonCtrl.hplevel);
 		Assert.Equal(1, Title_ButtonCtrl.bgmvol);
