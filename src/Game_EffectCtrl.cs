@@ -3142,7 +3142,11 @@ public class Game_EffectCtrl : MonoBehaviour
                 {
                     // Hand 1's special frames run 4 frames later than hand 0's. A value above 44
                     // gives frame 5.
-                    if (44 >= efoth[4] && efoth[4] > 36)
+                    if (efoth[4] > 44)
+                    {
+                        anic = 5;
+                    }
+                    else if (efoth[4] > 36)
                     {
                         anic = 201;
                     }

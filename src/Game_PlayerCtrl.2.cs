@@ -464,8 +464,9 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 						}
 						soundM.sePlay(9, 0.375f * Title_ButtonCtrl.sevol);
 					}
-					// The move also ends one frame after its effect frame (plactt equal to the
-					// strike frame). In practice this ends it before the timer reaches 0.
+					// Left to count down, the stance ends on the strike frame without striking. A
+					// guard during it sets plactt to the strike frame (Game_PlayerCtrl.7.cs), so the
+					// next frame strikes and the move runs on to 0.
 					if(plactt <= 0 || plactt == Game_PlayerBorn.noratktime[plcn,plactn-15,1]){
 						if(plactn == 25){
 							plactn = 0;

@@ -64,11 +64,11 @@ public partial class Game_PlayerCtrl : MonoBehaviour
                 // - 2 and then bumping past plid and past (plid + 2) % 4 skips both this fighter
                 // and the slot two places away. Example with gamehucmc = 4 and plid = 1: a draw of
                 // 0 stays 0, and a draw of 1 becomes 2, so only 0 and 2 can be picked. The two
-                // bumps must run in this order, lowest skip first, for the indices to come out
-                // contiguous.
+                // bumps run lowest skip first (plid % 2, then plid % 2 + 2) for the indices to
+                // come out contiguous.
                 ia[0] = Random.Range(0, (Game_FinishJudge.gamehucmc - 2));
-                if (ia[0] >= plid){ia[0] += 1;}
-                if (ia[0] >= ((plid + 2) % 4)) { ia[0] += 1; }
+                if (ia[0] >= plid % 2){ia[0] += 1;}
+                if (ia[0] >= plid % 2 + 2) { ia[0] += 1; }
             }
             else
             {
