@@ -373,9 +373,7 @@ public class Game_EffectCtrl : MonoBehaviour
         efcvx = 0; 
         efcvy = 0;
         {
-            int n = (int)efoth[0];
-
-            switch (n)
+            switch ((int)efoth[0])
             {
                 case 0:
                     if (uiPC.plactt == Game_PlayerBorn.noratktime[2, 10, 1])
@@ -513,10 +511,9 @@ public class Game_EffectCtrl : MonoBehaviour
         {
             {
                 //エフェクト
-                int n = (int)efoth[0];
                 // Frame and draw layer switch at the same table time that triggers the jump, so
                 // the sprite changes on the frame the effect moves.
-                switch (n)
+                switch ((int)efoth[0])
                 {
                     case 0:
                         if (uiPC.plactt > Game_PlayerBorn.noratktime[2, 10, 1])
@@ -1100,7 +1097,7 @@ public class Game_EffectCtrl : MonoBehaviour
                 }
                 else if (a < 5)
                 {
-                    anic = anic;
+                    // No flip code.
                 }
                 else
                 {
@@ -1132,15 +1129,12 @@ public class Game_EffectCtrl : MonoBehaviour
     {
         {
             //定数速成分
-            int n = (int)efoth[0];
-
-            switch (n)
+            switch ((int)efoth[0])
             {
                 case 20:
                 case 23:
                     {
-                        int c = eftime;
-                        switch (c)
+                        switch (eftime)
                         {
                             case 0:
                                 efcvx = efh * 14;
@@ -1177,8 +1171,7 @@ public class Game_EffectCtrl : MonoBehaviour
 
                 case 21:
                     {
-                        int c = eftime;
-                        switch (c)
+                        switch (eftime)
                         {
                             case 0:
                                 efcvx = efh * 16;
@@ -1215,8 +1208,7 @@ public class Game_EffectCtrl : MonoBehaviour
 
                 case 65:
                     {
-                        int c = eftime;
-                        switch (c)
+                        switch (eftime)
                         {
                             case 0:
                                 efcvx = efh * 16;
@@ -1254,8 +1246,7 @@ public class Game_EffectCtrl : MonoBehaviour
                 case 22:
                 case 66:
                     {
-                        int c = eftime;
-                        switch (c)
+                        switch (eftime)
                         {
                             case 0:
                                 efcvx = efh * 14;
@@ -1292,8 +1283,7 @@ public class Game_EffectCtrl : MonoBehaviour
 
                 case 67:
                     {
-                        int c = eftime;
-                        switch (c)
+                        switch (eftime)
                         {
                             case 0:
                                 efcvx = efh * 12;
@@ -1330,8 +1320,7 @@ public class Game_EffectCtrl : MonoBehaviour
 
                 case 68:
                     {
-                        int c = eftime;
-                        switch (c)
+                        switch (eftime)
                         {
                             case 0:
                                 efcvx = efh * 14;
@@ -1397,8 +1386,7 @@ public class Game_EffectCtrl : MonoBehaviour
             {
                 {
                     //エフェクト
-                    int n = (int)efoth[0];
-                    switch (n)
+                    switch ((int)efoth[0])
                     {
                         case 20:
                         case 23:
@@ -2127,7 +2115,7 @@ public class Game_EffectCtrl : MonoBehaviour
     //グランドデュエル
     void Whirl()
     {
-        // The speed flips when eftime % 8 equals efoth[1] % 8, so each piece reverses every 4
+        // The speed flips when eftime % 8 equals efoth[1] % 8, so each piece reverses every 8
         // frames at its own phase. For efoth[1] 5 the phase is 4 + 1 = 5.
         if(eftime % 8 == ((Mathf.FloorToInt(efoth[1]/4)*4 + (Mathf.FloorToInt(efoth[1])%4)) %8))
         {
@@ -2477,8 +2465,8 @@ public class Game_EffectCtrl : MonoBehaviour
         }
         else
         {
-            // Particles start at eftime 15 and use the area's palette entry rather than the
-            // effect's colour.
+            // Particles start at eftime 18 (the first multiple of 9 from 15) and use the area's
+            // palette entry rather than the effect's colour.
             if (eftime >= 15 && eftime % 9 == 0)
             {
                 for (int i = -1; i < 2; i++)
@@ -2715,9 +2703,7 @@ public class Game_EffectCtrl : MonoBehaviour
         efcvx = 0;
         efcvy = 0;
         {
-            int n = (int)efoth[0];
-            
-            switch (n)
+            switch ((int)efoth[0])
             {
                 case 0:
                     if (uiPC.plactt == Game_PlayerBorn.noratktime[9, 12, 1])
@@ -3036,9 +3022,9 @@ public class Game_EffectCtrl : MonoBehaviour
 
         if (efoth[0] == 0)
         {
-            // First 3 frames of a punch: the speed builds by 8.25 per frame and the hitbox is
-            // live. After that it falls by 1.65 per frame, and 3 × 8.25 − 15 × 1.65 = 0, so the
-            // hand ends where its speed is zero.
+            // First 3 frames of a punch: the hand moves 8.25 per frame forward and the hitbox is
+            // live. After that it moves 1.65 per frame back, and 3 × 8.25 − 15 × 1.65 = 0, so the
+            // punch itself brings the hand back to where it started.
             if (efoth[2] > 15)
             {
                 efcvx += 8.25f * efh;
@@ -3529,9 +3515,7 @@ public class Game_EffectCtrl : MonoBehaviour
                     {
                         // The start offset puts the pressure at the blade's position for that
                         // variant.
-                        int n = (int)other[0];
-
-                        switch (n)
+                        switch ((int)other[0])
                         {
                             case 0:
                             case 3:
@@ -3586,9 +3570,7 @@ public class Game_EffectCtrl : MonoBehaviour
                 case 5:
                     
                     {
-                        int n = (int)other[0];
-
-                        switch (n)
+                        switch ((int)other[0])
                         {
                             case 0:
                                 efhitt = 1;
@@ -5344,9 +5326,7 @@ public class Game_EffectCtrl : MonoBehaviour
                                 }
 
                                 {
-                                    int n2 = (int)other[2];
-
-                                    switch (n2)
+                                    switch ((int)other[2])
                                     {
                                         case 0:
                                             efcvx = 10.5f * hoko;
@@ -5431,9 +5411,7 @@ public class Game_EffectCtrl : MonoBehaviour
                 //斬
                 case 6:
                     {
-                        int n = (int)other[0];
-
-                        switch (n)
+                        switch ((int)other[0])
                         {
                             case 20:
                                 efhitt = 1;
@@ -5661,9 +5639,7 @@ public class Game_EffectCtrl : MonoBehaviour
                 case 10:
                     {
                         //定数速成分
-                        int n = (int)other[0];
-
-                        switch (n)
+                        switch ((int)other[0])
                         {
                             case 0:
                                 efhitt = 1;
@@ -5700,9 +5676,7 @@ public class Game_EffectCtrl : MonoBehaviour
                 //剣刃の舞い
                 case 11:
                     {
-                        int n = (int)other[0];
-
-                        switch (n)
+                        switch ((int)other[0])
                         {
                             case 0:
                                 efhitt = 5;
@@ -5785,7 +5759,6 @@ public class Game_EffectCtrl : MonoBehaviour
                     col = new float[] { 4 * hoko, 0, 28, 40 };
                     // Spaced 56 units per step in front of the owner, by efoth[0].
                     efx += (other[0] + 1) * 56 * hoko;
-                    efy = efy;
                     break;
 
                 case 14:
@@ -5865,7 +5838,6 @@ public class Game_EffectCtrl : MonoBehaviour
                     efhavef = true;
                     col = new float[] { -4 * hoko, 4, 14, 26 };
                     efx += 12 * hoko;
-                    efy = efy;
                     efcvx = 0.25f * hoko;
                     break;
 
@@ -5881,8 +5853,7 @@ public class Game_EffectCtrl : MonoBehaviour
                         efhavef = true;
                         col = new float[] { 0, 0, 20, 20 };
 
-                        int n = (int)other[0];
-                        switch (n)
+                        switch ((int)other[0])
                         {
                             case 0:
                                 efx += 12 * hoko;
@@ -5969,8 +5940,6 @@ public class Game_EffectCtrl : MonoBehaviour
                     efoffr = 1;
                     efhavef = false;
                     col = new float[] { 0, 0, 1, 1 };
-                    efx = efx;
-                    efy = efy;
                     break;
 
                 case 23:
@@ -6010,11 +5979,8 @@ public class Game_EffectCtrl : MonoBehaviour
                         efhavef = false;
                         col = new float[] { -4 * hoko, 0, 14, 14 };
                         efx += 12 * hoko;
-                        efy = efy;
 
-                        int n = (int)other[0];
-
-                        switch (n)
+                        switch ((int)other[0])
                         {
                             case 0:
                                 efcvx = 6.75f * hoko;
@@ -6100,8 +6066,6 @@ public class Game_EffectCtrl : MonoBehaviour
                     efoffr = 1;
                     efhavef = false;
                     col = new float[] { 0, 0, 20, 10 };
-                    efx = efx;
-                    efy = efy;
                     efcvy = -1;
                     break;
             }
@@ -6149,9 +6113,8 @@ public class Game_EffectCtrl : MonoBehaviour
     {
         int n;
 
-        var color = efSR.color;
         // Channels are rounded back to 0..15 steps, so a colour made by EBorn round-trips exactly.
-        n = Mathf.RoundToInt(color.r * 15 * 256) + Mathf.RoundToInt(efSR.color.g * 15 * 16) + Mathf.RoundToInt(efSR.color.b * 15);
+        n = Mathf.RoundToInt(efSR.color.r * 15 * 256) + Mathf.RoundToInt(efSR.color.g * 15 * 16) + Mathf.RoundToInt(efSR.color.b * 15);
 
         if (vanif)
         {
