@@ -85,8 +85,8 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 							break;
 						}
 						plactt=0;
-						// Every exit from a move sets plhitt[1] back to 1, so later moves start
-						// from that same value.
+						// A move that times out sets plhitt[1] back to 1; the landing cancel
+						// above leaves it as it is.
 						plhitt[1] = 1;
 					}
 
@@ -180,7 +180,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 					--plactt;
 					if(plactn == 37){
 						// The 37 variant fires once every 10 frames and the 38 variant once every
-						// 4 frames. The third value alternates between 0 and 1 for each burst.
+						// 4 frames. The fourth value alternates between 0 and 1 for each burst.
 						if(plactt % 10 == 9){
 							epEB.EffectBorn(plid, 5, plx, ply, plz, plh, Game_EffectBorn.b_ecolor[Game_FinishJudge.area,plcn], new float[]{110, 0,0, Mathf.Floor(plactt/10)%2 ,0,0,0,0,0,0});
 							soundM.sePlay(8, 0.375f * Title_ButtonCtrl.sevol);

@@ -23,8 +23,8 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 					// plactt counts down, so this matches exactly one frame. Changing the
 					// decrement step could skip the match.
 					if (plactt == Game_PlayerBorn.noratktime[plcn, plactn - 15, 1]) {
-						// The last effect parameter is the move index offset by 20 for this
-						// fighter (30 and 40 in the other two), so move 17 sends 22.
+						// The first value of the last effect parameter is the move index offset by
+						// 20 for this fighter (30 and 40 in the other two), so move 17 sends 22.
 						epEB.EffectBorn(plid, 5, plx, ply, plz, plh, Game_EffectBorn.b_ecolor[Game_FinishJudge.area, 11], new float[]{plactn - 15 + 20, 0, 0, 0, 0, 0, 0, 0, 0, 0});//攻撃エフェクト
 						switch (plactn) {
 						case 15:
@@ -83,14 +83,14 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 							break;
 						}
 						plactt = 0;										//攻撃終了
-						// Every exit from an attack sets plhitt[1] back to 1; keep this on every
-						// path that ends a move.
+						// An attack that times out sets plhitt[1] back to 1; the landing cancel
+						// above leaves it as it is.
 						plhitt[1] = 1;
 					}
 				}
 				else if ((plactn == 25) || (plactn == 29) || (plactn == 33) || (plactn == 37)) {
 					plactt--;			//攻撃中のタイマー
-					// Type 4 fires one frame after the attack starts, because plactt is
+					// Type 4 fires on the attack's first frame, because plactt is
 					// decremented before this comparison. If the timer starts at
 					// noratktime[...,0], it equals that value minus 1 on the first frame.
 					if (plactt == Game_PlayerBorn.noratktime[plcn, plactn - 15, 0] - 1) {
@@ -131,12 +131,12 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 						epEB.EffectBorn(plid, 4, plx, ply, plz, plh, Game_EffectBorn.b_ecolor[Game_FinishJudge.area, plcn], new float[]{plactn - 27 + 4, 0, 0, 0, 0, 0, 0, 0, 0, 0});//攻撃エフェクト
 					}
 					if (plactt == Game_PlayerBorn.noratktime[plcn, plactn - 15, 1]) {
-						epEB.EffectBorn(plid, 11, plx, ply, plz, plh, Game_EffectBorn.b_ecolor[Game_FinishJudge.area, plcn], new float[]{0, (plactn - 27), 0, 0, 0, 0, 0, 0, 0, 0});//攻撃エフェクト
+						epEB.EffectBorn(plid, 11, plx, ply, plz, plh, Game_EffectBorn.b_ecolor[Game_FinishJudge.area, plcn], new float[]{0, plactn - 27, 0, 0, 0, 0, 0, 0, 0, 0});//攻撃エフェクト
 						soundM.sePlay(9, 0.375f * Title_ButtonCtrl.sevol);
 					}
 					if (plactt == Game_PlayerBorn.noratktime[plcn, plactn - 15, 1]) {
 						// Dash speed steps down 4 → 3 → 1.5 → 0 times plh (facing) at fixed timer
-						// values. These values assume the hit frame comes after 23.
+						// values. These values assume the hit frame is above 23.
 						plcvx = plh * 4;
 					}
 					if (plactt == 23) {
@@ -678,7 +678,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 				}
 				break;
 			case 25:
-				// The poses run 21, 23, 22 as plactt passes the hit frame: 22 from the hit frame
+				// The poses run 21, 22, 23, 21 as plactt passes the hit frame: 22 from the hit frame
 				// down to 4 frames after it, 23 down to 10 frames after it, then back to 21.
 				if (Game_PlayerBorn.noratktime[plcn, plactn - 15, 1] - 10 >= plactt) {
 					anic = 21;
@@ -900,7 +900,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 					if (plactt <= 0) {
 						// The dive ends only on reaching the ground or when pltklf is set.
 						// Otherwise it stays at plactt <= 0, which keeps the hit state active.
-						if ((ply <= pllandh * 1.5f) || (pltklf)) {
+						if ((ply <= pllandh * 1.5f) || pltklf) {
 							plactn = 3;
 							plactt = 0;
 							if (ply <= pllandh * 1.5f) {

@@ -147,9 +147,9 @@ public partial class Game_PlayerCtrl : MonoBehaviour{
 					}
 					
 					if(pltklf){
-						// A landed hit (pltklf) cuts the timer to the recovery tick. The check at
-						// 125 has already run this frame, so the speed and hit flag are cleared
-						// here instead.
+						// A landed hit (pltklf) cuts the timer to the recovery tick. The
+						// recovery-tick check above has already run this frame, so the speed and
+						// hit flag are cleared here instead.
 						plactt = Game_PlayerBorn.noratktime[plcn , plactn - 15 , 0] - Game_PlayerBorn.noratktime[plcn , plactn - 15 , 1];
 						
 						plcvx = 0;
@@ -171,7 +171,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour{
 						plhitt[1] = 1;
 						
 						// ColReset(0) is called only when the dash ends on its timer, not when a
-						// hit cuts it short at 139; the timer still runs out afterward.
+						// hit (pltklf) cuts it short; the timer still runs out afterward.
 						ColReset(0);
 					}
 				}else if(29 <= plactn && plactn < 32){
@@ -239,7 +239,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour{
 		
 		if(pldead){
 			anic = 36;
-		}else if(plpiyoc > 0 && (!(8 <= plactn && plactn < 15))){
+		}else if(plpiyoc > 0 && !(8 <= plactn && plactn < 15)){
 			anic = 32;
 		}else{
 			switch(plactn){
@@ -769,7 +769,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour{
 		
 		if(pldead){
 			anic = 32;
-		}else if(plpiyoc > 0 && (!(8 <= plactn && plactn < 15))){
+		}else if(plpiyoc > 0 && !(8 <= plactn && plactn < 15)){
 			anic = 28;
 		}else{
 			switch(plactn){

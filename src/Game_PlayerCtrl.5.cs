@@ -95,7 +95,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 							case 24:
 								// Action 24 can end in the air or on the ground. Height picks idle
 								// (0) or fall (3).
-								plactn = ((ply <= pllandh * 1.5f) ? (0) : (3));
+								plactn = (ply <= pllandh * 1.5f) ? 0 : 3;
 								break;
 							}
 							plactt = 0;
@@ -139,7 +139,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 						}
 						//時間が0になったら行動終了
 						if(plactt <= 0){
-							plactn = ((ply <= pllandh * 1.5f) ? (0) : (3));
+							plactn = (ply <= pllandh * 1.5f) ? 0 : 3;
 							plcvx = 0;
 							plcvy = 0;
 							plactt = 0;
@@ -196,7 +196,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 						}
 						//時間が0になったら行動終了
 						if(plactt <= 0){
-							plactn = ((ply <= pllandh * 1.5f) ? (0) : (3));
+							plactn = (ply <= pllandh * 1.5f) ? 0 : 3;
 							plcvx = 0;
 							plcvy = 0;
 							plactt = 0;
@@ -222,7 +222,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 							plhitt[1] = 1;
 						}
 						if(plactt <= 0){
-							plactn = ((ply <= pllandh * 1.5f) ? (0) : (3));
+							plactn = (ply <= pllandh * 1.5f) ? 0 : 3;
 							plcvx = 0;
 							plcvy = 0;
 							plactt = 0;
@@ -287,10 +287,10 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 			}else{
 				switch(plactn){
 				case 0:
-					anic = ((plgua) ? (1) : (0));
+					anic = plgua ? 1 : 0;
 					break;
 				case 1:
-					anic = ((plgua) ? (3) : (2));
+					anic = plgua ? 3 : 2;
 					break;
 				case 2:
 					if(plhstop <= 0){
@@ -304,11 +304,11 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 					anic = 6;
 					break;
 				case 4:
-					anic = ((plactt <= 8) ? (0) : (7));
+					anic = (plactt <= 8) ? 0 : 7;
 					break;
 				case 5:
 				case 6:
-					anic = ((ply <= pllandh * 1.5f) ? (0) : (6));
+					anic = (ply <= pllandh * 1.5f) ? 0 : 6;
 					break;
 				case 7:
 					anic = 22;
@@ -323,7 +323,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 				case 11:
 				case 12:
 				case 13:
-					anic = ((ply <= pllandh * 1.5f) ? (34) : (33));
+					anic = (ply <= pllandh * 1.5f) ? 34 : 33;
 					break;
 				case 14:
 					anic = 33;
@@ -341,22 +341,22 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 					anic = 11;
 					break;
 				case 19:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (13) : (12));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 13 : 12;
 					break;
 				case 20:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (14) : (12));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 14 : 12;
 					break;
 				case 21:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (16) : (15));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 16 : 15;
 					break;
 				case 22:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (18) : (17));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 18 : 17;
 					break;
 				case 23:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (19) : (17));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 19 : 17;
 					break;
 				case 24:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (21) : (20));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 21 : 20;
 					break;
 				case 27:
 					// The checks run from the end of the move backward: last 11 frames, then the
@@ -501,7 +501,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 								plactn = 3;
 								break;
 							case 24:
-								plactn = ((ply <= pllandh * 1.5f) ? (0) : (3));
+								plactn = (ply <= pllandh * 1.5f) ? 0 : 3;
 								break;
 							}
 							plactt = 0;
@@ -635,7 +635,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 						}
 						//時間が0になったら行動終了
 						if(plactt <= 0){
-							plactn = ((ply <= pllandh * 1.5f) ? (0) : (3));
+							plactn = (ply <= pllandh * 1.5f) ? 0 : 3;
 							plcvx = 0;
 							plcvy = 0;
 							plactt = 0;
@@ -661,10 +661,10 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 			}else{
 				switch(plactn){
 				case 0:
-					anic = ((plgua) ? (1) : (0));
+					anic = plgua ? 1 : 0;
 					break;
 				case 1:
-					anic = ((plgua) ? (3) : (2));
+					anic = plgua ? 3 : 2;
 					break;
 				case 2:
 					if(plhstop <= 0){
@@ -676,11 +676,11 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 					anic = 6;
 					break;
 				case 4:
-					anic = ((plactt <= 8) ? (0) : (7));
+					anic = (plactt <= 8) ? 0 : 7;
 					break;
 				case 5:
 				case 6:
-					anic = ((ply <= pllandh * 1.5f) ? (0) : (6));
+					anic = (ply <= pllandh * 1.5f) ? 0 : 6;
 					break;
 				case 7:
 					anic = 22;
@@ -695,7 +695,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 				case 11:
 				case 12:
 				case 13:
-					anic = ((ply <= pllandh * 1.5f) ? (33) : (32));
+					anic = (ply <= pllandh * 1.5f) ? 33 : 32;
 					break;
 				case 14:
 					anic = 32;
@@ -713,30 +713,30 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 					anic = 11;
 					break;
 				case 19:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (13) : (12));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 13 : 12;
 					break;
 				case 20:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (14) : (12));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 14 : 12;
 					break;
 				case 21:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (16) : (15));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 16 : 15;
 					break;
 				case 22:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (18) : (17));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 18 : 17;
 					break;
 				case 23:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (19) : (17));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 19 : 17;
 					break;
 				case 24:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (21) : (20));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 21 : 20;
 					break;
 				case 26:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (13) : (12));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 13 : 12;
 					break;
 				case 27:
 				case 28:
 					if(Game_PlayerBorn.noratktime[plcn, plactn-15, 1] == plactt){
-						anic = ((plcvy <= -0.5f - (plactn-27)*1.75f) ? (23) : (17));
+						anic = (plcvy <= -0.5f - (plactn-27)*1.75f) ? 23 : 17;
 					}else{
 						anic = 12;
 					}
@@ -757,7 +757,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 					break;
 				case 32:
 				case 33:
-					anic = ((Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? (19) : (17));
+					anic = (Game_PlayerBorn.noratktime[plcn, plactn-15, 1] >= plactt) ? 19 : 17;
 					break;
 				case 34:
 				case 35:

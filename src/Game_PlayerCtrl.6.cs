@@ -56,7 +56,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour
 
         // A target equal to this fighter itself is treated as unset, and a random opponent is
         // chosen. The lookup relies on fighters being named "Player_" followed by their index.
-        if (cputPC == this.GetComponent<Game_PlayerCtrl>())
+        if (cputPC == this)
         {
             if (Game_FinishJudge.gamem == 2 || Game_FinishJudge.gamem == 6)
             {
@@ -66,7 +66,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour
                 // 0 stays 0, and a draw of 1 becomes 2, so only 0 and 2 can be picked. The two
                 // bumps run lowest skip first (plid % 2, then plid % 2 + 2) for the indices to
                 // come out contiguous.
-                ia[0] = Random.Range(0, (Game_FinishJudge.gamehucmc - 2));
+                ia[0] = Random.Range(0, Game_FinishJudge.gamehucmc - 2);
                 if (ia[0] >= plid % 2){ia[0] += 1;}
                 if (ia[0] >= plid % 2 + 2) { ia[0] += 1; }
             }
@@ -74,7 +74,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour
             {
                 // Outside modes 2 and 6 only this fighter's own slot is skipped. Example with
                 // gamehucmc = 3 and plid = 0: draws 0 and 1 become 1 and 2.
-                ia[0] = Random.Range(0, (Game_FinishJudge.gamehucmc - 1));
+                ia[0] = Random.Range(0, Game_FinishJudge.gamehucmc - 1);
                 if (ia[0] >= plid) { ia[0] += 1; }
             }
             cputPC = GameObject.Find("Player_" + ia[0].ToString()).GetComponent<Game_PlayerCtrl>();
@@ -198,8 +198,8 @@ public partial class Game_PlayerCtrl : MonoBehaviour
                                             if (ply <= pllandh * 1.5f)
                                             {
                                                 // Taken when the target is more than 24 units above
-                                                // this fighter, which is below the ply - target.ply
-                                                // < -24 threshold. Each inner switch only exits
+                                                // this fighter, that is when ply - cputPC.ply is
+                                                // below -24. Each inner switch only exits
                                                 // itself, so the break after it is what ends the
                                                 // frame.
                                                 if (ply - cputPC.ply < -24)//맞는사람 공중
@@ -345,7 +345,8 @@ public partial class Game_PlayerCtrl : MonoBehaviour
                                                 }
                                                 // Ground choices when the target is not that high.
                                                 // The pattern of cpuactt follows the action: 2 for
-                                                // actions 3 to 7, 4 or 6 for special moves.
+                                                // actions 3 to 7, 4, 6 or 8 (character 6's action 20)
+                                                // for special moves.
                                                 switch (charan)
                                                 {
                                                     case 0:
@@ -1796,8 +1797,8 @@ public partial class Game_PlayerCtrl : MonoBehaviour
                                             }
                                             break;
                                         }
-                                        // Falls through here when the target is 24 or more units
-                                        // below while airborne.
+                                        // Falls through here while airborne when the target is
+                                        // more than 24 units above or 24 or more units below.
                                         switch (charan)//캐릭터판정
                                         {
                                             case 4:
@@ -1958,7 +1959,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour
                                             // 13 gives plx + 112 and 14 gives plx + 168. cpuactn
                                             // must be read here, before the next line overwrites
                                             // it with 25.
-                                            cpuoth[0] = plx + ((cpuactn - 11) * (56.0f) * plh); cpuoth[1] = ply + 7;
+                                            cpuoth[0] = plx + ((cpuactn - 11) * 56.0f * plh); cpuoth[1] = ply + 7;
                                             cpuactn = 25; cpuactt = 11;
                                         }
                                     }
@@ -2008,8 +2009,8 @@ public partial class Game_PlayerCtrl : MonoBehaviour
                     case 24: //공격 캔슬중 특수 캐릭터 구분 x
                         if (plhstop <= 0)
                         {
-                            // This countdown stops at 1, so the check below runs every frame after
-                            // the first until button 4 sets it to 0 or the move ends.
+                            // This countdown stops at 1, so once it gets there the check below runs
+                            // every frame until button 4 sets it to 0 or the move ends.
                             if (cpuactt > 1) { cpuactt--; }
                             if (cpuactt == 1)
                             {
@@ -2032,8 +2033,8 @@ public partial class Game_PlayerCtrl : MonoBehaviour
                         if (plhstop <= 0)
                         {
                             // The counter never drops below 1 on its own. The reset further down
-                            // keeps it between 11 and 25, so this state lasts until button 6 sets
-                            // the counter to 0.
+                            // re-arms it with 11 to 25 each time it reaches 1, so this state lasts
+                            // until button 6 sets the counter to 0.
                             if (cpuactt > 1) { cpuactt--; }
                             if (cpuactt >= 1)
                             {
@@ -2058,7 +2059,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour
                                             {
                                                 // Upward movement stops once the point passes 158,
                                                 // that is 142 + 16.
-                                                if (cpuoth[1] <= 0f + (142 + 16))
+                                                if (cpuoth[1] <= 142 + 16)
                                                 {
                                                     plbtn[0, 0] = true;
                                                     cpuoth[1] += 2;

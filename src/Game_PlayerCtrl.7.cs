@@ -436,7 +436,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour
                         pllife = Mathf.Min((Title_ButtonCtrl.hplevel + 1) * 224, pllife + coep.efhitp);
                         psSC.HPChange(pllife);
                         //回復エフェクト
-                        epEB.EffectBorn(plid, 1, plx - (plx - coep.efx) / 2, ply - (ply - coep.efy) / 2, plz, 1, Game_EffectBorn.b_ecolor[Game_FinishJudge.area, 11] - 1 * 20480,
+                        epEB.EffectBorn(plid, 1, plx - (plx - coep.efx) / 2, ply - (ply - coep.efy) / 2, plz, 1, Game_EffectBorn.b_ecolor[Game_FinishJudge.area, 11] - 20480,
                             new float[10] { 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 });
                         // The effect is destroyed at once, so it heals only one time.
                         Destroy(coep.gameObject);  //実行後は消滅
@@ -468,14 +468,14 @@ public partial class Game_PlayerCtrl : MonoBehaviour
                                         (!coep.efoffwf || coep.efoffr <= 2)))))
                             {
                                 //削りダメージ
-                                pllife = Mathf.Min(pllife, Mathf.Max(7, pllife - Mathf.FloorToInt((coep.efhitp / 4))));
+                                pllife = Mathf.Min(pllife, Mathf.Max(7, pllife - Mathf.FloorToInt(coep.efhitp / 4)));
                                 // Chip damage is a quarter of the hit power, but it never takes
                                 // life below 7 and never raises it; a guard cannot knock the
                                 // fighter out.
                                 psSC.HPChange(pllife);
 
                                 //ガードエフェクト
-                                epEB.EffectBorn(plid, 1, plx - (plx - coep.efx) / 2, ply - (ply - coep.efy) / 2, plz, 1, Game_EffectBorn.b_ecolor[Game_FinishJudge.area, 12] - 1 * 20480,
+                                epEB.EffectBorn(plid, 1, plx - (plx - coep.efx) / 2, ply - (ply - coep.efy) / 2, plz, 1, Game_EffectBorn.b_ecolor[Game_FinishJudge.area, 12] - 20480,
                                     new float[10]);
 
                                 //効果音
@@ -787,7 +787,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour
         }
 
         //CPU用
-        cputPC = this.GetComponent<Game_PlayerCtrl>();	//自分の取得
+        cputPC = this;	//自分の取得
         cpuactn = 0;  cpuactt = 0;
         for (i = 0; i < 10; i++)
         { cpuoth[i] = 0; }

@@ -119,7 +119,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 
 				}else if(30 <= plactn && plactn < 32){//バルカン
 					--plactt;
-					//8フレームごとに連射(上・下・水平の順に巡回)
+					//8フレームごとに連射(水平・下・上の順に巡回)
 					if(Game_PlayerBorn.noratktime[plcn,plactn-15,1] >= plactt && plactt > 15 && (plactt-15)%8 == 0){
 						epEB.EffectBorn(plid, 25, plx, ply, plz, plh, Game_EffectBorn.b_ecolor[Game_FinishJudge.area,plcn], new float[]{((plactt-15)/8-1)%3, 0,0,0,0,0,0,0,0,0});
 						soundM.sePlay(15, 0.375f * Title_ButtonCtrl.sevol);

@@ -116,8 +116,8 @@ public partial class Game_PlayerCtrl : MonoBehaviour
 				if (pldead) {
 					plcvy -= 0.125f;
 				} else {
-					// A side dodge uses the halved depth speed of 0.025 and gets lighter gravity
-					// than the normal 0.1875.
+					// A side dodge at the halved depth speed of 0.025 gets lighter gravity than
+					// the normal 0.1875.
 					if (plactn == 6 && Mathf.Abs (plcvz) == 0.025f) {
 						plcvy -= 0.09375f;
 					} else if ((!(plactn == 12 && plactt == 21) && !(plactn == 14 || (24 <= plactn && plactn < 39))) || (plcn == 2 && plactn == 37) 
@@ -194,7 +194,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour
 								plcvx = 0.0f;
 								plhitt [1] = 1;
 								// A side dodge that lands snaps plz to the nearest whole depth so
-								// the exact layer checks above stay valid.
+								// the exact layer checks below stay valid.
 								plz = Mathf.Round (plz);
 							}
 							epEB.EffectBorn (plid, 0, plx - 8.0f, 0.0f, plz, 1, Game_EffectBorn.b_ecolor [Game_FinishJudge.area, 11] - 0x5000, new float[10]);
