@@ -114,7 +114,7 @@ public class Game_EffectBorn : MonoBehaviour {
 	public void EffectHitStop(int id, int tid){
 		for (int t=0; t < transform.childCount; t++) {
 			// Only children whose efid matches and whose efoffwf is false are frozen. The stop
-			// lasts 20 on efhstop, and the animation slot is set to 3.
+			// lasts 20 on efhstop, and the re-hit wait efhvani[tid] against owner tid is set to 3.
 			if ( transform.GetChild(t).gameObject.GetComponent<Game_EffectCtrl>().efid == id && !transform.GetChild(t).gameObject.GetComponent<Game_EffectCtrl>().efoffwf ){
 				// tid indexes efhvani directly, so it must lie inside that array's bounds or this
 				// throws.

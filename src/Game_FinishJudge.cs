@@ -86,13 +86,13 @@ public class Game_FinishJudge : MonoBehaviour {
 		}
 
 		if(area == 1 || area == 7){
-			referTX.GetComponent<Text>().color = new Color(0f,0f,0f);
-			roundTX.GetComponent<Text>().color = new Color(0f,0f,0f);
-			pauseTX.GetComponent<Text>().color = new Color(0f,0f,0f);
+			referTX.color = new Color(0f,0f,0f);
+			roundTX.color = new Color(0f,0f,0f);
+			pauseTX.color = new Color(0f,0f,0f);
 		}else{
-			referTX.GetComponent<Text>().color = new Color(1f,1f,1f);
-			roundTX.GetComponent<Text>().color = new Color(1f,1f,1f);
-			pauseTX.GetComponent<Text>().color = new Color(1f,1f,1f);
+			referTX.color = new Color(1f,1f,1f);
+			roundTX.color = new Color(1f,1f,1f);
+			pauseTX.color = new Color(1f,1f,1f);
 		}
 		referTX.text = string.Empty;
 		

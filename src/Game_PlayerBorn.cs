@@ -15,8 +15,9 @@ public class Game_PlayerBorn : MonoBehaviour
 	public static int[,] cpdamagef = new int[,]{{3, 3, 2, 1, 3, 3, 2, 1, 1, 0, 0, 0, 0, 0, 0, 3, 3, 0, 0, 0, 0, 0, 3, 3}, {3, 3, 2, 1, 3, 3, 2, 1, 1, 0, 0, 0, 0, 0, 0, 3, 3, 0, 0, 0, 0, 0, 0, 0}, {3, 3, 2, 1, 3, 3, 2, 1, 1, 0, 3, 0, 3, 3, 3, 0, 0, 0, 2, 3, 3, 3, 1, 0}, {3, 3, 2, 1, 3, 3, 2, 1, 1, 0, 3, 0, 0, 0, 3, 3, 3, 0, 0, 0, 3, 3, 0, 0}, {3, 3, 2, 1, 3, 3, 2, 1, 1, 0, 3, 0, 3, 3, 0, 3, 3, 1, 1, 0, 0, 0, 0, 0}, {3, 3, 2, 1, 3, 3, 2, 1, 1, 0, 3, 3, 3, 3, 2, 2, 2, 0, 0, 0, 0, 0, 0, 0}, {3, 3, 2, 1, 3, 3, 2, 1, 1, 0, 3, 1, 3, 3, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0}, {3, 3, 2, 1, 3, 3, 2, 1, 1, 0, 0, 0, 0, 0, 0, 3, 3, 1, 1, 0, 0, 0, 3, 3}, {3, 3, 2, 1, 3, 3, 2, 1, 1, 0, 0, 0, 0, 0, 0, 3, 3, 0, 0, 0, 3, 3, 3, 3}, {3, 3, 2, 1, 3, 3, 2, 1, 1, 0, 0, 0, 3, 3, 0, 0, 0, 0, 0, 0, 3, 3, 0, 0}, {3, 3, 2, 1, 3, 3, 2, 1, 1, 0, 0, 0, 3, 3, 0, 0, 0, 1, 1, 0, 0, 0, 0, 0}};
 	public static int[] piyorange = new int[]{220, 240, 260, 200, 260, 180, 220, 240, 180, 200, 220};
 	/// <summary>
-	/// Per charan: x offset, y offset, width and height of the throw window. Row 11 is wider and
-	/// has a wider vertical window than the other rows.
+	/// Per charan: x offset, y offset, width and height of the throw window. Row 11 is one-sided
+	/// (x from -48 to 0 for facing 1, mirrored otherwise) where the other rows are centred, and
+	/// its height of 48 is the smallest.
 	/// </summary>
 	public static int[,] throwrange = new int[,]{{-26, -29, 52, 58}, {-28, -31, 56, 62}, {-24, -27, 48, 54}, {-26, -29, 52, 58}, {-30, -33, 60, 66}, {-24, -27, 48, 54}, {-22, -25, 44, 50}, {-28, -31, 56, 62}, {-22, -25, 44, 50}, {-24, -27, 48, 54}, {-26, -29, 52, 58}, {-48, -24, 48, 48}};
 	private SoundManager soundM;

@@ -38,8 +38,8 @@ public class Option_ButtonCtrl : MonoBehaviour {
         pbn = -1;
         pbc = 46;
 
-        // There is no default case, so a value outside 0 to 3 leaves the label with its scene
-        // text. The same holds for the three switches below.
+        // There is no default case, so a value with no matching case leaves the label with its
+        // scene text. The same holds for the three switches below.
         switch (Title_ButtonCtrl.cpulevel)
         {
             case 0:
@@ -207,7 +207,7 @@ public class Option_ButtonCtrl : MonoBehaviour {
                     // 効果音音量
                     else if (col.gameObject.tag == "Button_Tournament")
                     {
-                        // The click sound above used the volume from before this change.
+                        // The click sound below uses the volume from before this change.
                         soundM.sePlay(0, Title_ButtonCtrl.sevol * 0.375f);
                         Title_ButtonCtrl.sevol = (Title_ButtonCtrl.sevol + 1) % 4;
                         switch (Title_ButtonCtrl.sevol)

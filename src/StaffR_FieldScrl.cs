@@ -122,8 +122,7 @@ public class StaffR_FieldScrl : MonoBehaviour
 
 		// Which of the three staff scenes is active picks the field mode (0, 1 or 2) and which
 		// characters are looked up by name.
-		Scene loaded = SceneManager.GetActiveScene();
-		if (loaded.name == "staffri")scn = 0;
+		if (SceneManager.GetActiveScene().name == "staffri")scn = 0;
 		else if (SceneManager.GetActiveScene().name == "staffrii")
 		{
 			scn = 1;
@@ -136,8 +135,8 @@ public class StaffR_FieldScrl : MonoBehaviour
 			hiOB = GameObject.Find("Balloon");									//左（弱）オブジェクト情報
 		}
 		// Only mode 2 uses white credit text; the other two modes use black.
-		if (scn == 2)srTX.GetComponent<Text>().color = new Color(1, 1, 1);		//3でだけ白字
-		else srTX.GetComponent<Text>().color = new Color(0, 0, 0);				//クレジット黒字
+		if (scn == 2)srTX.color = new Color(1, 1, 1);		//3でだけ白字
+		else srTX.color = new Color(0, 0, 0);				//クレジット黒字
 
 		// The saved volume level (default 2) scales 0.25, so level 2 gives a BGM volume of 0.5.
 		soundM.bgmPlay(12, 0.25f * Title_ButtonCtrl.bgmvol);	//スタッフロール楽曲演奏
@@ -156,7 +155,7 @@ public class StaffR_FieldScrl : MonoBehaviour
 	{
 		if (scn == 1)											//2なら
 		{
-			if (srt < (10800))									//180秒までは
+			if (srt < 10800)									//180秒までは
 			{
 				// A 64-frame cycle: each of the left character's four frames lasts 16 frames.
 				myanit = (myanit + 1) % 64;						//64フレーム周期
@@ -195,7 +194,7 @@ public class StaffR_FieldScrl : MonoBehaviour
 					miOB.GetComponent<SpriteRenderer>().sprite = myChr[9]; //みはる登録
 				}
 			}
-			else if (srt < (10950))         //終了表示までは
+			else if (srt < 10950)         //終了表示までは
 			{
 				myanit = (myanit + 1) % 64;
 				hiOB.GetComponent<SpriteRenderer>().sprite = myChr[4]; //ひとし登録
@@ -259,7 +258,7 @@ public class StaffR_FieldScrl : MonoBehaviour
 		{
 			// The background stops scrolling when the roll ends, but its last offset is still
 			// applied every frame.
-			if (srt < (10800))
+			if (srt < 10800)
 			{
 				scrx += 1.0f;
 				if (scrx >= 8f) scrx = -8f;
@@ -312,17 +311,17 @@ public class StaffR_FieldScrl : MonoBehaviour
 			{
 				// Entry srn appears at (srn*8+4) seconds, e.g. entry 2 at 20 s, which is frame
 				// 1200.
-				if (srt == (srn * 8 + 4) * 60)				//srn*8+4秒
+				if (srt == (srn * 8 + 4) * (int)Game_HPVCtrl.GAMEFPS)				//srn*8+4秒
 				{
 					// Only the cast entries 1 to 11 have their own icon; the others keep the
 					// default icon.
-					if ((srn >= 1 && srn < 12))				//キャスト
+					if (srn >= 1 && srn < 12)				//キャスト
 					{
 						icSR.sprite = icChr[srn];			//キャラ登録
 					}
 					srTX.text = b_staff[srn];				//クレジットテキスト登録
 				}
-				else if (srt == (srn * 8 + 10)*60)			//srn*8+10(8秒間隔)
+				else if (srt == (srn * 8 + 10) * (int)Game_HPVCtrl.GAMEFPS)			//srn*8+10(8秒間隔)
 				{
 					icSR.sprite = icChr[0];					//初期画像登録
 					srTX.text = string.Empty;				//テキストリセット

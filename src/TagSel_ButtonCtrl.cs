@@ -370,7 +370,7 @@ public class TagSel_ButtonCtrl : MonoBehaviour
 			else if (pbc <= 0)
 			{
 				DontDestroyOnLoad(GameObject.Find("SoundManager"));//サウンド情報引き継ぐ
-				// tmpc is only filled in when pbn is 0, and only that branch reads it.
+				// tmpc holds the final team counts only when pbn is 0, and only that branch reads it.
 				switch (pbn)
 				{
 					case 0:

@@ -14,7 +14,7 @@ public class Title_ButtonCtrl : MonoBehaviour
 	static public int bgmvol;			//ＢＧＭ音量永続変数
 	static public int sevol;			//ＳＥ音量永続変数
 
-	private int pbn;					//高速化ボタン押下値（ボタン-1=初期状態；かぶし＝-1，選択OK戻る＝ボタン押下値に記録-1）
+	private int pbn;					//ボタン押下値（-1=未押下，0=押下済み）
 	private int pbc;					//非即時シーン遷移用フレームカウンタ
 
 	private float scrx;					//フィールドオブジェクトＸ座標位置保持用
@@ -57,14 +57,14 @@ public class Title_ButtonCtrl : MonoBehaviour
 	void Update()
 	{
 		//バックグラウンド半移動
-		scrx = this.transform.position.x;               //更新用f_scrollx代入
-		scry = this.transform.position.y;               //更新用f_scrolly代入
-		scrz = this.transform.position.z;               //更新用f_scrollz代入
+		scrx = this.transform.position.x;               //更新用scrx代入
+		scry = this.transform.position.y;               //更新用scry代入
+		scrz = this.transform.position.z;               //更新用scrz代入
 														//-=＞背景変数（-=0.0025f） 変数 -= 移動量;
 		scrx -= 0.0025f;
 		scry += 0.0025f;								//＋=＞逆方向（+=0.0025f）
-		if (scrx <= -0.84f) scrx = 0.84f;				//f_x ＜=＞再更新（</左）
-		if (scry >= 0.36f) scry = -0.36f;				//f_y ＞=＞再更新（>=/右）
+		if (scrx <= -0.84f) scrx = 0.84f;				//scrx ＜=＞再更新（<=/左）
+		if (scry >= 0.36f) scry = -0.36f;				//scry ＞=＞再更新（>=/上）
 		this.transform.position = new Vector3(scrx, scry);
 
 		if (pbn == -1)										//まだ押されてないなら

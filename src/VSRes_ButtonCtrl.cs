@@ -28,17 +28,14 @@ public class VSRes_ButtonCtrl : MonoBehaviour
 
 		for (int a = 0; a < 16; a++) {
 			// Example: a = 6 writes to the object named "2VS3".
-			int uke = Mathf.FloorToInt (a / 4) + 1;
-			GameObject.Find (uke + "VS" + (a % 4 + 1)).GetComponent<Text> ().text = vsres [a].ToString ("D2");
+			GameObject.Find ((Mathf.FloorToInt (a / 4) + 1) + "VS" + (a % 4 + 1)).GetComponent<Text> ().text = vsres [a].ToString ("D2");
 		}
 
 		for (int a = 0; a < 4; a++) {
-			int sinpan = a + 1;
 			// Row sum gives wins for side a+1 and column sum gives losses; diagonal entries count
 			// in both.
-			GameObject.Find (sinpan + "Win").GetComponent<Text> ().text = (vsres [a * 4] + vsres [a * 4 + 1] + vsres [a * 4 + 2] + vsres [a * 4 + 3]).ToString ("D2");
-			int hasen = a + 1;
-			GameObject.Find (hasen + "Lose").GetComponent<Text> ().text = (vsres [a] + vsres [a + 4] + vsres [a + 8] + vsres [a + 12]).ToString ("D2");
+			GameObject.Find ((a + 1) + "Win").GetComponent<Text> ().text = (vsres [a * 4] + vsres [a * 4 + 1] + vsres [a * 4 + 2] + vsres [a * 4 + 3]).ToString ("D2");
+			GameObject.Find ((a + 1) + "Lose").GetComponent<Text> ().text = (vsres [a] + vsres [a + 4] + vsres [a + 8] + vsres [a + 12]).ToString ("D2");
 		}
 
 		FadeChange.isFadeIn = true;
