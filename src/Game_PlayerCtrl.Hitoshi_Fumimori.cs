@@ -465,7 +465,7 @@ public partial class Game_PlayerCtrl : MonoBehaviour {
 						soundM.sePlay(9, 0.375f * Title_ButtonCtrl.sevol);
 					}
 					// Left to count down, the stance ends on the strike frame without striking. A
-					// guard during it sets plactt to the strike frame (Game_PlayerCtrl.7.cs), so the
+					// guard during it sets plactt to the strike frame (OnTriggerStay2D), so the
 					// next frame strikes and the move runs on to 0.
 					if(plactt <= 0 || plactt == Game_PlayerBorn.noratktime[plcn,plactn-15,1]){
 						if(plactn == 25){
