@@ -47,11 +47,11 @@ public class Continue_ButtonCtrl : MonoBehaviour
 		if (pbn == -1)
 		{
 			ccnt--;
-			if (ccnt % 60 == 0)
+			if (ccnt % (int)Game_HPVCtrl.GAMEFPS == 0)
 			{
 				soundM.sePlay(0, 0.375f*Title_ButtonCtrl.sevol);
 				// The count shows whole steps in two digits, e.g. 1740 shows "29".
-				GameObject.Find("Count").GetComponent<Text>().text = (ccnt/60).ToString("D2");
+				GameObject.Find("Count").GetComponent<Text>().text = (ccnt/(int)Game_HPVCtrl.GAMEFPS).ToString("D2");
 			}
 			if (ccnt <= 0)
 			{
