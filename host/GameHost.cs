@@ -51,7 +51,7 @@ public partial class GameHost
 				break;
 			case "hold":
 			case "touch":
-				int frames = 1;
+				int frames;
 				List<string> names = w.Skip(1).ToList();
 				if (names.Count > 0 && int.TryParse(names[^1], out frames)) names.RemoveAt(names.Count - 1);
 				else frames = 1;
@@ -162,7 +162,7 @@ public partial class GameHost
 	{
 		BoxCollider2D box = t.gameObject.GetComponent<BoxCollider2D>();
 		if (box == null || !box.enabled) return t.position;
-		Rect2 r = box.WorldRect();
+		Rect r = box.WorldRect();
 		return new Vector2((r.xMin + r.xMax) / 2, (r.yMin + r.yMax) / 2);
 	}
 

@@ -1,7 +1,6 @@
 // The start program's game scene (the bout) and its prefabs, read from the scripts.
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 
 public partial class GameHost
 {

@@ -1,7 +1,5 @@
 // The start program's scenes: what each scene holds, read from the scripts (there are no Unity scene files).
 // Art and sound are blank placeholders named as the scripts look them up.
-using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -20,7 +20,7 @@ public class MenuTests
 	static void OnScreenApart(string scene)
 	{
 		if (scene == "game" || scene == "tournament") return;
-		Rect2[] r = Engine.objects.Where(o => !o.destroyed).SelectMany(o => o.components.OfType<BoxCollider2D>()).Select(b => b.WorldRect()).ToArray();
+		Rect[] r = Engine.objects.Where(o => !o.destroyed).SelectMany(o => o.components.OfType<BoxCollider2D>()).Select(b => b.WorldRect()).ToArray();
 		for (int i = 0; i < r.Length; i++)
 		{
 			Assert.True(r[i].xMin >= -1.8f && r[i].xMax <= 1.8f && r[i].yMin >= -1.1f && r[i].yMax <= 1.1f, scene + ": a collider off the screen");

@@ -114,7 +114,7 @@ namespace UnityEngine
 		static void Triggers()
 		{
 			List<BoxCollider2D> boxes = Boxes().ToList();
-			Rect2[] rects = boxes.Select(b => b.WorldRect()).ToArray();
+			Rect[] rects = boxes.Select(b => b.WorldRect()).ToArray();
 			List<(BoxCollider2D, BoxCollider2D)> now = new List<(BoxCollider2D, BoxCollider2D)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
@@ -133,12 +133,12 @@ namespace UnityEngine
 		}
 	}
 
-	internal struct Rect2
+	internal struct Rect
 	{
 		internal float xMin, yMin, xMax, yMax;
 
 		internal bool Contains(Vector2 p) => p.x >= xMin && p.x <= xMax && p.y >= yMin && p.y <= yMax;
 
-		internal bool Overlaps(Rect2 o) => xMin < o.xMax && o.xMin < xMax && yMin < o.yMax && o.yMin < yMax;
+		internal bool Overlaps(Rect o) => xMin < o.xMax && o.xMin < xMax && yMin < o.yMax && o.yMin < yMax;
 	}
 }

@@ -11,12 +11,12 @@ namespace UnityEngine
 		public Vector2 size { get; set; } = new Vector2(1f, 1f);
 
 		/// <summary>The box in world space: offset and size scaled by the transform and its parents.</summary>
-		internal Rect2 WorldRect()
+		internal Rect WorldRect()
 		{
 			Vector3 p = transform.position, s = transform.lossyScale;
 			float cx = p.x + offset.x * s.x, cy = p.y + offset.y * s.y;
 			float hw = System.Math.Abs(size.x * s.x) / 2, hh = System.Math.Abs(size.y * s.y) / 2;
-			return new Rect2 { xMin = cx - hw, xMax = cx + hw, yMin = cy - hh, yMax = cy + hh };
+			return new Rect { xMin = cx - hw, xMax = cx + hw, yMin = cy - hh, yMax = cy + hh };
 		}
 	}
 
